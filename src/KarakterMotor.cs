@@ -442,14 +442,12 @@ public class KarakterMotor : MonoBehaviour {
 		bool seviyeatladi = false;
 
 
-		// Each pass spends one threshold of XP and stores seviyem+1. seviyem itself is not raised
-		// inside the loop, so the stored level rises by at most one per run, while gold is paid
-		// for every pass.
+		// Each pass spends one threshold of XP, raises the stored level by one and pays 10 gold.
 		while (xp >= istenilen) {
 			Debug.Log (xp);
 			xp -= istenilen;
 			Debug.Log (ObscuredPrefs.GetInt ("seviyem"));
-			ObscuredPrefs.SetInt ("seviyem", seviyem + 1);
+			ObscuredPrefs.SetInt ("seviyem", ObscuredPrefs.GetInt ("seviyem") + 1);
 			Debug.Log (ObscuredPrefs.GetInt ("seviyem"));
 			Debug.Log (xp);
 			ObscuredPrefs.SetInt ("Xp", xp);

@@ -289,19 +289,19 @@ public class OyunTestleri {
 	}
 
 	[Fact]
-	public void TurSonu_SeviyeAtlayinca_OnAltinVePopUp()
+	public void TurSonu_HerEsikteBirSeviye_OnAltin_PopUp()
 	{
 		Oyna();
-		PlayerPrefs.SetInt("Xp", 950);
+		PlayerPrefs.SetInt("Xp", 1950);
 		Oyuncu.zombiehead = 12;
 		Ol();
 		Komut("menu");
-		Bekle(8);
-		Assert.Equal(2, PlayerPrefs.GetInt("seviyem"));
+		Bekle(12);
+		Assert.Equal(3, PlayerPrefs.GetInt("seviyem"));
 		Assert.Equal(70, PlayerPrefs.GetInt("Xp"));
-		Assert.Equal(20, PlayerPrefs.GetInt("altin"));
-		Assert.Equal("Tebrikler , 10 altın kazandınız", Yazi("BittiMenu/PopUp/Text"));
-		Assert.Equal("Level 2", Yazi("BittiMenu/Level/Txt"));
+		Assert.Equal(30, PlayerPrefs.GetInt("altin"));
+		Assert.Equal("Tebrikler , 20 altın kazandınız", Yazi("BittiMenu/PopUp/Text"));
+		Assert.Equal("Level 3", Yazi("BittiMenu/Level/Txt"));
 	}
 
 	[Fact]
