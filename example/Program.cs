@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 public static class Program {
 
-	static KarakterMotor Oyuncu { get { return GameObject.Find("FuseModel").GetComponent<KarakterMotor>(); } }
+	public static KarakterMotor Oyuncu { get { return GameObject.Find("FuseModel").GetComponent<KarakterMotor>(); } }
 
 	// The command, the panel that must be on screen for its button, and what the button calls.
 	static readonly Dictionary<string, (string panel, Action bas)> komutlar = new Dictionary<string, (string, Action)>

@@ -41,7 +41,7 @@ public class OyunTestleri {
 	static void Bekle(float saniye) { PlayerLoop.Run(saniye); }
 	static void Komut(string komut) { Program.Komut(komut); }
 	static bool Acik(string ad) { return GameObject.Find(ad) != null; }
-	static KarakterMotor Oyuncu { get { return GameObject.Find("FuseModel").GetComponent<KarakterMotor>(); } }
+	static KarakterMotor Oyuncu { get { return Program.Oyuncu; } }
 	static ZombiAI Zombi { get { return Object.FindObjectsOfType<ZombiAI>().FirstOrDefault(); } }
 	static int Kutular { get { return Object.FindObjectsOfType<BoxCollider2D>().Count(k => k.name == "kutu"); } }
 
