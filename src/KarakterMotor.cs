@@ -263,9 +263,9 @@ public class KarakterMotor : MonoBehaviour {
     }
     public void CanBarYenile()
     {
-        // Health maps to the bar width, for example 66 gives a scale of 0.66. A negative can gives
-        // a negative scale.
-        GameObject.Find("Canvas").transform.FindChild("Oyun").FindChild("CanBar").FindChild("Image").transform.localScale = new Vector3((int)can / 100f, 1f, 1f);
+        // Health maps to the bar width, for example 66 gives a scale of 0.66. A can of zero or less
+        // gives an empty bar.
+        GameObject.Find("Canvas").transform.FindChild("Oyun").FindChild("CanBar").FindChild("Image").transform.localScale = new Vector3(Mathf.Max(0, (int)can) / 100f, 1f, 1f);
     }
     public void carptim(GameObject other)
     {
@@ -518,10 +518,10 @@ public class KarakterMotor : MonoBehaviour {
 			yield return new WaitForSeconds (0.005f);
 
 		}
-		// After the animation the label and bar are reset to the stored level and the real
-		// fraction.
+		// After the animation the label and bar are reset to the stored level and the XP left
+		// toward its threshold.
 		seviyem = ObscuredPrefs.GetInt ("seviyem");
-		konum.x = KacAdim / 100;
+		konum.x = (float) xp / (seviyem * 1000);
 		barim.transform.localScale = konum;
 		if (barim.transform.localScale.x >= 1) {
 			konum.x = 0;
@@ -543,7 +543,7 @@ public class KarakterMotor : MonoBehaviour {
 			}
 			if(PlayerPrefs.GetInt("dil")!= 0)
 			{
-				GameObject.Find("Canvas").transform.FindChild("BittiMenu").FindChild("PopUp").FindChild("Text").GetComponent<Text>().text = "Tebrikler , " + (atladigiseviye*10) + " altın kazandınız";
+				GameObject.Find("Canvas").transform.FindChild("BittiMenu").FindChild("PopUp").FindChild("Text").GetComponent<Text>().text = "Congratulations , you earned " + (atladigiseviye*10) + " gold";
 			}
 		}
 	}

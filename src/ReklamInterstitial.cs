@@ -18,6 +18,10 @@ public class ReklamInterstitial : MonoBehaviour {
 		StartCoroutine (ReklamiGoster ());
 
 	}
+	void OnDestroy ()
+	{
+		reklamObjesi.Destroy ();
+	}
 			
 void Update ()
 	{

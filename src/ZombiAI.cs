@@ -20,6 +20,8 @@ public class ZombiAI : MonoBehaviour
 	private bool saldirizin =true;
 
 	Quaternion rot;
+	Coroutine saldiri;
+	Coroutine cozulme;
 	public bool cozulkontrol;
 		public bool verdim;
 	void Start ()
@@ -37,9 +39,11 @@ public class ZombiAI : MonoBehaviour
 		// An attack starts under 1.3 units but is cancelled only beyond 1.6, so it does not toggle
 		// at a single distance.
 		if (dist < 1.3f && karakter.GetComponent<KarakterMotor > ().can > 0 && karakter.GetComponent<KarakterMotor > ().koruma == false && oldu == false) {
-			// This runs every frame while in range. The guard in saldir makes extra copies exit at
-			// once.
-			StartCoroutine (saldir ());
+			// This runs every frame while in range. An attack starts only when none is pending, and
+			// it is kept so that moving away can stop it.
+			if (saldiriyor == false) {
+				saldiri = StartCoroutine (saldir ());
+			}
 			anim.SetBool ("saldir", true);
 		}
 		else if ((dist < 200 && karakter.GetComponent<KarakterMotor > ().can > 0 && karakter.GetComponent<KarakterMotor > ().koruma == false && oldu == false)||(can != 100 && karakter.GetComponent<KarakterMotor > ().can>0)) {
@@ -50,7 +54,9 @@ public class ZombiAI : MonoBehaviour
 			anim.SetBool ("saldir", false);
 		}
 		if (saldiriyor == true && dist > 1.6f && can > 0 && oldu == false) {
-			StopCoroutine (saldir ());
+			if (saldiri != null) {
+				StopCoroutine (saldiri);
+			}
 			anim.SetBool ("saldir", false);
 			saldiriyor = false;
 		}
@@ -106,17 +112,19 @@ public class ZombiAI : MonoBehaviour
 	}
 	public void Damage (ObscuredInt s)
 	{  
-		// While set, any saldir started by Update exits immediately. cozul clears it.
+		// While set, Update starts no saldir. cozul clears it.
 		saldiriyor = true;
 		saldirizin = false;
 		StopCoroutine (saldir ());
 		StopCoroutine (saldir ());
-		StopCoroutine (cozul ());
+		if (cozulme != null) {
+			StopCoroutine (cozulme);
+		}
 		if (anim != null) {
 			anim.SetBool ("don", true);
 		}
 		cozulkontrol = true;
-		StartCoroutine (cozul ());
+		cozulme = StartCoroutine (cozul ());
 		can -= s;
 			if (can <= 0) {
 				oldu = true;

@@ -37,11 +37,11 @@ IEnumerator dog()
 		{
 			yield return new WaitForSeconds(8);
 		}
-		else if(GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead>25 && GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead<50)
+		else if(GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead>=25 && GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead<50)
 		{
 		yield return new WaitForSeconds(6);
 		}
-		else if(GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead>50 && GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead<100)
+		else if(GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead>=50 && GameObject.Find("FuseModel").GetComponent<KarakterMotor>().zombiehead<100)
 		{
 		yield return new WaitForSeconds(4);
 		}

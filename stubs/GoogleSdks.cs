@@ -32,6 +32,11 @@ namespace GoogleMobileAds.Api
 			Debug.Log("InterstitialAd.Show " + adUnitId);
 			loaded = false;
 		}
+		public void Destroy()
+		{
+			Debug.Log("InterstitialAd.Destroy " + adUnitId);
+			loaded = false;
+		}
 	}
 }
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's player loop, scene loading and 2D physics: the stand-in's own frame loop,
 // which example/ and tests drive with Step (one frame of 0.02 s) and Run (let N seconds of frames pass).
 // Each frame: bodies move, box overlaps that begin send OnCollisionEnter2D / OnTriggerEnter2D, Awake, Start
-// and Update run on active MonoBehaviours, coroutines resume, destroyed objects go, a pending scene loads.
+// and Update run on active MonoBehaviours, coroutines resume, destroyed objects go (OnDestroy is sent), a
+// pending scene loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -156,6 +157,8 @@ namespace UnityEngine
 			foreach (Transform child in g.transform.children.ToList())
 				Remove(child.gameObject);
 			g.transform.parent = null;
+			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken))
+				Send(b, "OnDestroy");
 			g.destroyed = true;
 			g.components.ForEach(c => c.destroyed = true);
 			objects.Remove(g);

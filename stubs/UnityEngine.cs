@@ -139,6 +139,12 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
 		/// <summary>Stops only a coroutine running this same enumerator.</summary>
 		public void StopCoroutine(IEnumerator routine) { PlayerLoop.coroutines.RemoveAll(c => c.routine == routine); }
+		public void StopCoroutine(Coroutine routine)
+		{
+			if (routine == null)
+				throw new NullReferenceException("routine is null");
+			PlayerLoop.coroutines.Remove(routine);
+		}
 		internal override void Cloned() { awoken = started = false; }
 	}
 
@@ -200,6 +206,11 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
+	}
+
+	public static class Mathf
+	{
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public static class Random

@@ -185,6 +185,12 @@ public class OyunTestleri {
 		Oyuncu.transform.position = new Vector3(10, -3.5f, 0);
 		Bekle(0.1f);
 		Assert.Equal(180, zombi.transform.rotation.eulerAngles.y - yon);
+		// Moving beyond 1.6 units while the hit is pending cancels it.
+		Yaklas();
+		Bekle(0.5f);
+		Oyuncu.transform.position = new Vector3(10, -3.5f, 0);
+		Bekle(1.2f);
+		Assert.Equal(100, (int)Oyuncu.can);
 		Yaklas();
 		Bekle(1.3f);
 		Assert.True(anim.GetBool("saldir"));
@@ -300,7 +306,7 @@ public class OyunTestleri {
 		Assert.Equal(3, PlayerPrefs.GetInt("seviyem"));
 		Assert.Equal(70, PlayerPrefs.GetInt("Xp"));
 		Assert.Equal(30, PlayerPrefs.GetInt("altin"));
-		Assert.Equal("Tebrikler , 20 altın kazandınız", Yazi("BittiMenu/PopUp/Text"));
+		Assert.Equal("Congratulations , you earned 20 gold", Yazi("BittiMenu/PopUp/Text"));
 		Assert.Equal("Level 3", Yazi("BittiMenu/Level/Txt"));
 	}
 
