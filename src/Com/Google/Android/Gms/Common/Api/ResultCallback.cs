@@ -9,6 +9,6 @@ public interface ResultCallback<R> where R : Result
 		/// <summary>
 		/// Called with the finished result; R must implement Result.
 		/// </summary>
-		void onResult (R arg_Result_1);
+		void onResult (R result);
 }
 }
