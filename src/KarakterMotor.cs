@@ -434,7 +434,7 @@ public class KarakterMotor : MonoBehaviour {
 		int seviyem = ObscuredPrefs.GetInt ("seviyem");
 		// KacAdim is XP as a percent of the level threshold. With seviyem 2 (2000 needed) and 2500
 		// XP it is 125. If seviyem is 0, the divisor is zero.
-		float KacAdim = ((float) xp / (float)(seviyem * 1000)) * 100f;
+		float KacAdim = ((float) xp / (seviyem * 1000)) * 100f;
 		Debug.Log (KacAdim);
 
 		int istenilen = ObscuredPrefs.GetInt ("seviyem") * 1000;

@@ -38,7 +38,7 @@ public bool splitvar;
 		{
 		// With splitvar set, the text needs at least one '?' or index 1 throws; pieces after the
 		// second are dropped.
-		degisecektext.text = string.Empty + turkce.Split('?')[0] +"\n" +turkce.Split('?')[1];
+		degisecektext.text = turkce.Split('?')[0] +"\n" +turkce.Split('?')[1];
 		}
 		else
 		{
@@ -50,7 +50,7 @@ public bool splitvar;
 	{
 		if(splitvar)
 		{
-		degisecektext.text = string.Empty + ingilizce.Split('?')[0] +"\n" + ingilizce.Split('?')[1];
+		degisecektext.text = ingilizce.Split('?')[0] +"\n" + ingilizce.Split('?')[1];
 		}
 		else
 		{
