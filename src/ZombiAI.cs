@@ -116,7 +116,6 @@ public class ZombiAI : MonoBehaviour
 		saldiriyor = true;
 		saldirizin = false;
 		StopCoroutine (saldir ());
-		StopCoroutine (saldir ());
 		if (cozulme != null) {
 			StopCoroutine (cozulme);
 		}
@@ -131,8 +130,7 @@ public class ZombiAI : MonoBehaviour
 			// verdim makes the head count and drop happen once, even though hits keep arriving
 			// after death.
 			if (verdim == false) {
-						KarakterMotor karak = karakter.GetComponent<KarakterMotor> ();
-						karak.zombiehead++;
+						karakter.GetComponent<KarakterMotor> ().zombiehead++;
 						KutuDusur ();
 						verdim = true;
 				}
@@ -154,8 +152,8 @@ public class ZombiAI : MonoBehaviour
 		int d =UnityEngine. Random.Range (0, 2);
 		Debug.Log(""+d);
 		if (d == 1) {
-						GameObject zw = Instantiate (kutu, new Vector3 (transform.position.x, -4.65f, transform.position.z), kutu.transform.rotation)as GameObject;
-						zw.name = "kutu";
+						GameObject yenikutu = Instantiate (kutu, new Vector3 (transform.position.x, -4.65f, transform.position.z), kutu.transform.rotation)as GameObject;
+						yenikutu.name = "kutu";
 				}
 	}
 
@@ -163,7 +161,6 @@ public class ZombiAI : MonoBehaviour
 	{
 		
 		saldirizin = false;
-		StopCoroutine (saldir ());
 		StopCoroutine (saldir ());
 		yield return new WaitForSeconds (0.5f);
 		transform.FindChild ("Point light").gameObject.GetComponent<Animator> ().SetBool ("ol", true);
