@@ -1,4 +1,4 @@
-// One short test a job of ../shared/design.md, then the rules the jobs rest on. Each builds its scene with the
+// One short test for each thing the game does, then the rules it rests on. Each builds its scene with the
 // example's own code and presses what the player presses (Program.Komut); the frame loop lets time pass.
 using System.Linq;
 using UnityEngine;
